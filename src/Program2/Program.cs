@@ -17,9 +17,9 @@ namespace ConsoleApplication2
             Console.WriteLine("JPG File:: " + args[1]);
             try
             {
-                var num = Dcm2JpgFileEx(args[0], args[1], 0, int.Parse(args[2]));
-                Console.WriteLine("retCode: " + num);
-                return num;
+                var retCode = Dcm2JpgFileEx(args[0], args[1], 0, int.Parse(args[2]));
+                Console.WriteLine("retCode: " + retCode);
+                return retCode;
             }
             catch (Exception exception)
             {
